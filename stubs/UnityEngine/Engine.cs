@@ -122,6 +122,14 @@ namespace UnityEngine
             return false;
         }
 
+        // The components of a type on the active scene objects, in creation order.
+        public static List<T> Visible<T>() where T : Component
+        {
+            List<T> found = new List<T>();
+            foreach (GameObject g in objects) if (!g.destroyed && g.activeInHierarchy) found.AddRange(g.GetComponents<T>());
+            return found;
+        }
+
         internal static GameObject Find(Predicate<GameObject> match)
         {
             foreach (GameObject g in objects) if (!g.destroyed && g.activeInHierarchy && match(g)) return g;
