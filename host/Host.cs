@@ -82,13 +82,15 @@ public static class Host
         return g;
     }
 
-    // A scene object, or a prefab instantiated beside the player first.
+    // A scene object, or a prefab instantiated beside the player first, started by one frame.
     static GameObject Touchable(string name)
     {
         GameObject g = GameObject.Find(name);
         if (g != null) return g;
         GameObject prefab = Engine.GetPrefab(name) ?? throw new ArgumentException("nothing named " + name);
         Vector3 at = GameObject.FindGameObjectWithTag("Player").transform.position + new Vector3(0, 0, 1);
-        return (GameObject)UnityEngine.Object.Instantiate(prefab, at, Quaternion.identity);
+        GameObject copy = (GameObject)UnityEngine.Object.Instantiate(prefab, at, Quaternion.identity);
+        Engine.Frame();
+        return copy;
     }
 }

@@ -175,11 +175,12 @@ public class GameManager1 : MonoBehaviour {
             if (testback == 1)
             {
                 testback = 0;
-
+                StartCoroutine(loader.GetComponent<Loader>().displayLoadingScreen("scene0", "COLLER LA PETITE loading......"));
             }
             else if (testback == 2)
             {
                 testback = 0;
+                StartCoroutine(loader.GetComponent<Loader>().displayLoadingScreen("stage01", "COLLER LA PETITE loading......"));
             }
 
         }

@@ -855,11 +855,9 @@ public class PlayerControl : MonoBehaviour
         // reponse, and longueurreponse is the length of the answer.
         if (other.gameObject.name == "A(Clone)")
         {
-            // A letter counts only if its first occurrence in the answer is at the current index.
-            // IndexOf returns the first match, so a repeated letter is accepted only at its first
-            // position. For example, in "ABBA" a B hit at index 2 gives IndexOf 1 and is treated
-            // as wrong.
-            if (QcmInstantiation.reponse.Contains("A") && QcmInstantiation.reponse.ToString().IndexOf('A') == QcmInstantiation.i)
+            // A letter counts only if it is the answer's letter at the current index, so a
+            // repeated letter is accepted at each of its places: in "ABBA" a B hit at index 2 counts.
+            if (QcmInstantiation.reponse.Contains("A") && QcmInstantiation.reponse[QcmInstantiation.i] == 'A')
             {
                 // titrequestion1.text always ends with exactly the letters matched so far. The
                 // wrong-letter branch relies on this when it removes the last character.
@@ -954,7 +952,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "B(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("B") && QcmInstantiation.reponse.ToString().IndexOf('B') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("B") && QcmInstantiation.reponse[QcmInstantiation.i] == 'B')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "B";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -1027,7 +1025,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "C(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("C") && QcmInstantiation.reponse.ToString().IndexOf('C') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("C") && QcmInstantiation.reponse[QcmInstantiation.i] == 'C')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "C";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -1100,7 +1098,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "D(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("D") && QcmInstantiation.reponse.ToString().IndexOf('D') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("D") && QcmInstantiation.reponse[QcmInstantiation.i] == 'D')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "D";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -1173,7 +1171,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "E(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("E") && QcmInstantiation.reponse.ToString().IndexOf('E') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("E") && QcmInstantiation.reponse[QcmInstantiation.i] == 'E')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "E";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -1246,7 +1244,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "F(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("F") && QcmInstantiation.reponse.ToString().IndexOf('F') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("F") && QcmInstantiation.reponse[QcmInstantiation.i] == 'F')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "F";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -1319,7 +1317,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "G(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("G") && QcmInstantiation.reponse.ToString().IndexOf('G') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("G") && QcmInstantiation.reponse[QcmInstantiation.i] == 'G')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "G";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -1393,7 +1391,7 @@ public class PlayerControl : MonoBehaviour
         else if (other.gameObject.name == "H(Clone)")
         {
 
-            if (QcmInstantiation.reponse.Contains("H") && QcmInstantiation.reponse.ToString().IndexOf('H') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("H") && QcmInstantiation.reponse[QcmInstantiation.i] == 'H')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "H";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -1467,7 +1465,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "I(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("I") && QcmInstantiation.reponse.ToString().IndexOf('I') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("I") && QcmInstantiation.reponse[QcmInstantiation.i] == 'I')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "I";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -1542,7 +1540,7 @@ public class PlayerControl : MonoBehaviour
 
         else if (other.gameObject.name == "J(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("J") && QcmInstantiation.reponse.ToString().IndexOf('J') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("J") && QcmInstantiation.reponse[QcmInstantiation.i] == 'J')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "J";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -1616,7 +1614,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "K(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("K") && QcmInstantiation.reponse.ToString().IndexOf('K') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("K") && QcmInstantiation.reponse[QcmInstantiation.i] == 'K')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "K";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -1690,7 +1688,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "L(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("L") && QcmInstantiation.reponse.ToString().IndexOf('L') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("L") && QcmInstantiation.reponse[QcmInstantiation.i] == 'L')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "L";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -1763,7 +1761,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "M(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("M") && QcmInstantiation.reponse.ToString().IndexOf('M') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("M") && QcmInstantiation.reponse[QcmInstantiation.i] == 'M')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "M";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -1837,7 +1835,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "N(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("N") && QcmInstantiation.reponse.ToString().IndexOf('N') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("N") && QcmInstantiation.reponse[QcmInstantiation.i] == 'N')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "N";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -1911,7 +1909,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "O(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("O") && QcmInstantiation.reponse.ToString().IndexOf('O') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("O") && QcmInstantiation.reponse[QcmInstantiation.i] == 'O')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "O";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -1985,7 +1983,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "P(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("P") && QcmInstantiation.reponse.ToString().IndexOf('P') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("P") && QcmInstantiation.reponse[QcmInstantiation.i] == 'P')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "P";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -2059,7 +2057,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "Q(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("Q") && QcmInstantiation.reponse.ToString().IndexOf('Q') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("Q") && QcmInstantiation.reponse[QcmInstantiation.i] == 'Q')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "Q";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -2133,7 +2131,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "R(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("R") && QcmInstantiation.reponse.ToString().IndexOf('R') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("R") && QcmInstantiation.reponse[QcmInstantiation.i] == 'R')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "R";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -2207,7 +2205,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "S(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("S") && QcmInstantiation.reponse.ToString().IndexOf('S') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("S") && QcmInstantiation.reponse[QcmInstantiation.i] == 'S')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "S";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -2281,7 +2279,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "T(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("T") && QcmInstantiation.reponse.ToString().IndexOf('T') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("T") && QcmInstantiation.reponse[QcmInstantiation.i] == 'T')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "T";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -2355,7 +2353,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "U(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("U") && QcmInstantiation.reponse.ToString().IndexOf('U') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("U") && QcmInstantiation.reponse[QcmInstantiation.i] == 'U')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "U";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -2429,7 +2427,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "V(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("V") && QcmInstantiation.reponse.ToString().IndexOf('V') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("V") && QcmInstantiation.reponse[QcmInstantiation.i] == 'V')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "V";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -2503,7 +2501,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "W(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("W") && QcmInstantiation.reponse.ToString().IndexOf('W') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("W") && QcmInstantiation.reponse[QcmInstantiation.i] == 'W')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "W";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -2577,7 +2575,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "X(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("X") && QcmInstantiation.reponse.ToString().IndexOf('X') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("X") && QcmInstantiation.reponse[QcmInstantiation.i] == 'X')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "X";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -2650,7 +2648,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "Y(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("Y") && QcmInstantiation.reponse.ToString().IndexOf('Y') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("Y") && QcmInstantiation.reponse[QcmInstantiation.i] == 'Y')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "Y";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
@@ -2724,7 +2722,7 @@ public class PlayerControl : MonoBehaviour
         }
         else if (other.gameObject.name == "Z(Clone)")
         {
-            if (QcmInstantiation.reponse.Contains("Z") && QcmInstantiation.reponse.ToString().IndexOf('Z') == QcmInstantiation.i)
+            if (QcmInstantiation.reponse.Contains("Z") && QcmInstantiation.reponse[QcmInstantiation.i] == 'Z')
             {
                 QcmInstantiation.titrequestion1.text = QcmInstantiation.titrequestion1.text.ToString() + "Z";
                 if (!attend && !GameManager1.animationEnCours && GameManager1.pause == false)
