@@ -42,6 +42,7 @@ public static class Play
         server = Backend.Server.Create(new[] { "--urls", "http://127.0.0.1:0" });
         server.Start();
         proxy.Target = new Uri(server.Urls.First());
+        FBholder.token = SimpleJSON.JSON.Parse(Post("signIn", "{}"))["token"].Value;
     }
 
     public static void Offline() => proxy.Target = new Uri("http://127.0.0.1:1");
@@ -60,6 +61,10 @@ public static class Play
     public static GameObject Find(string name) => GameObject.Find(name);
 
     public static T Get<T>(string name) where T : class => GameObject.Find(name).GetComponent<T>();
+
+    public static string Text(string name) => Get<UnityEngine.UI.Text>(name).text;
+
+    public static int Rows(string content) => Find(content).transform.childCount;
 
     // Posts to the server stand-in as the game does, and returns the answer's text.
     public static string Post(string route, string json)

@@ -243,7 +243,7 @@ namespace UnityEngine
 
         internal static AsyncOperation LoadAsync(string scene)
         {
-            pendingLoad = new AsyncOperation { scene = scene, progress = 0.9f };
+            pendingLoad = new AsyncOperation { scene = scene };
             return pendingLoad;
         }
 
