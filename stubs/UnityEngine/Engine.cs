@@ -61,14 +61,7 @@ namespace UnityEngine
         public static void Load(string scene)
         {
             if (!builders.ContainsKey(scene)) throw new ArgumentException("no scene " + scene);
-            foreach (GameObject g in objects.ToArray()) g.destroyed = true;
-            foreach (GameObject g in objects) foreach (Component c in g.components) c.destroyed = true;
-            objects.Clear();
-            prefabs.Clear();
-            unawoken.Clear();
-            routines.Clear();
-            doomed.Clear();
-            pendingLoad = null;
+            Unload();
             Scene = scene;
             building = true;
             try { builders[scene](); }
@@ -79,17 +72,27 @@ namespace UnityEngine
         // Clears what a previous run left, for a new run in the same process.
         public static void Reset()
         {
+            Unload();
+            pressed = null;
+            QuitRequested = false;
+            Scene = null;
+            Time.time = 0;
+            Time.timeScale = 1;
+        }
+
+        static void Unload()
+        {
+            foreach (GameObject g in objects)
+            {
+                g.destroyed = true;
+                foreach (Component c in g.components) c.destroyed = true;
+            }
             objects.Clear();
             prefabs.Clear();
             unawoken.Clear();
             routines.Clear();
             doomed.Clear();
             pendingLoad = null;
-            pressed = null;
-            QuitRequested = false;
-            Scene = null;
-            Time.time = 0;
-            Time.timeScale = 1;
         }
 
         internal static void Add(GameObject g) { objects.Add(g); }
