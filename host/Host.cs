@@ -12,7 +12,11 @@ public static class Host
         Scenes.Register();
         Execute("load splash");
         string line;
-        while (!Engine.QuitRequested && (line = Console.ReadLine()) != null) Execute(line);
+        while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
+        {
+            try { Execute(line); }
+            catch (Exception e) { Console.WriteLine("error: " + e.Message); }
+        }
     }
 
     public static void Execute(string line)
