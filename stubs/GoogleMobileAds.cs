@@ -19,7 +19,6 @@ namespace GoogleMobileAds.Api
     public class InterstitialAd
     {
         bool loaded;
-        public int shown { get; private set; }
         public event EventHandler<EventArgs> AdLoaded, AdOpened, AdClosing, AdClosed, AdLeftApplication;
         public event EventHandler<AdFailedToLoadEventArgs> AdFailedToLoad;
 
@@ -36,7 +35,6 @@ namespace GoogleMobileAds.Api
         public void Show()
         {
             if (!loaded) return;
-            shown++;
             Console.WriteLine("Ad shown");
             AdOpened?.Invoke(this, EventArgs.Empty);
             AdClosed?.Invoke(this, EventArgs.Empty);

@@ -13,7 +13,7 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1;
     }
 
-    public enum KeyCode { None, Escape, LeftArrow, RightArrow }
+    public enum KeyCode { Escape, LeftArrow, RightArrow }
 
     public static class Input
     {
@@ -195,8 +195,7 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
-        public Texture2D texture { get; private set; }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture }; }
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { name = "sprite" }; }
     }
 
     public class CanvasRenderer : Component
