@@ -24,7 +24,7 @@ public static class Play
     {
         HttpClient.DefaultProxy = proxy;
         WebRequest.DefaultWebProxy = proxy;
-        proxy.Target = new Uri("http://127.0.0.1:1");
+        Offline();
         Engine.Reset();
         PlayerPrefs.DeleteAll();
         FB.Account = null;

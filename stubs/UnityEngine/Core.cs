@@ -121,9 +121,9 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        public void SendMessage(string method) { Engine.Send(this, method, null, false); }
+        public void SendMessage(string method) { Engine.Send(this, method, null); }
 
-        public void SendMessage(string method, object value) { Engine.Send(this, method, value, true); }
+        public void SendMessage(string method, object value) { Engine.Send(this, method, value); }
 
         public static GameObject Find(string name) { return Engine.Find(g => g.name == name); }
 

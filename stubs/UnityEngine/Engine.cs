@@ -110,7 +110,7 @@ namespace UnityEngine
             MonoBehaviour m = c as MonoBehaviour;
             if (m == null || m.awoken) return;
             m.awoken = true;
-            Call(m, "Awake", null, false);
+            Call(m, "Awake", null);
         }
 
         internal static void Wake(GameObject g)
@@ -150,7 +150,7 @@ namespace UnityEngine
             return found;
         }
 
-        static void Call(Component c, string name, object arg, bool hasArg)
+        static void Call(Component c, string name, object arg)
         {
             MethodInfo mi = Method(c.GetType(), name);
             if (mi == null) return;
@@ -160,17 +160,17 @@ namespace UnityEngine
             if (result is IEnumerator routine && c is MonoBehaviour m) StartCoroutine(m, routine);
         }
 
-        internal static void Send(GameObject g, string name, object arg, bool hasArg)
+        internal static void Send(GameObject g, string name, object arg)
         {
             if (g.destroyed || !g.activeInHierarchy) return;
-            foreach (Component c in g.components.ToArray()) if (!c.destroyed) Call(c, name, arg, hasArg);
+            foreach (Component c in g.components.ToArray()) if (!c.destroyed) Call(c, name, arg);
         }
 
         static void Broadcast(string name)
         {
             foreach (GameObject g in objects.ToArray())
                 foreach (Component c in g.components.ToArray())
-                    if (c is MonoBehaviour m && m.enabled && m.awoken && m.started && !c.destroyed && g.activeInHierarchy) Call(c, name, null, false);
+                    if (c is MonoBehaviour m && m.enabled && m.awoken && m.started && !c.destroyed && g.activeInHierarchy) Call(c, name, null);
         }
 
         public static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
@@ -214,7 +214,7 @@ namespace UnityEngine
                     if (c is MonoBehaviour m && !m.started && m.awoken && m.enabled && !c.destroyed && g.activeInHierarchy)
                     {
                         m.started = true;
-                        Call(m, "Start", null, false);
+                        Call(m, "Start", null);
                     }
             if (Time.deltaTime > 0) Broadcast("FixedUpdate");
             Broadcast("Update");
@@ -273,13 +273,13 @@ namespace UnityEngine
         {
             if (trigger)
             {
-                Send(other, "OnTriggerEnter", Collider(player), true);
-                Send(player, "OnTriggerEnter", Collider(other), true);
+                Send(other, "OnTriggerEnter", Collider(player));
+                Send(player, "OnTriggerEnter", Collider(other));
             }
             else
             {
-                Send(other, "OnCollisionEnter", new Collision(player), true);
-                Send(player, "OnCollisionEnter", new Collision(other), true);
+                Send(other, "OnCollisionEnter", new Collision(player));
+                Send(player, "OnCollisionEnter", new Collision(other));
             }
         }
 
@@ -314,10 +314,10 @@ namespace UnityEngine
             g.SetActive(source.activeSelf);
             Transform t = g.transform;
             map[source.transform] = t;
+            if (parent != null) t.SetParent(parent);
             t.localPosition = source.transform.localPosition;
             t.localRotation = source.transform.localRotation;
             t.localScale = source.transform.localScale;
-            if (parent != null) { t.SetParent(parent); t.localPosition = source.transform.localPosition; t.localRotation = source.transform.localRotation; }
             foreach (Component c in source.components)
             {
                 if (c is Transform) continue;
