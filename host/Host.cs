@@ -59,7 +59,10 @@ public static class Host
                 foreach (Text text in Engine.Visible<Text>())
                 {
                     CanvasRenderer r = text.GetComponent<CanvasRenderer>();
-                    if (r == null || r.GetAlpha() != 0) Console.WriteLine(text.gameObject.name + ": " + text.text);
+                    Transform top = text.transform;
+                    while (top.parent != null) top = top.parent;
+                    // A prefab copy left at the root, outside any panel, is not drawn.
+                    if ((r == null || r.GetAlpha() != 0) && !top.gameObject.name.EndsWith("(Clone)")) Console.WriteLine(text.gameObject.name + ": " + text.text);
                 }
                 break;
             case "quit":

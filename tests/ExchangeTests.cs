@@ -37,8 +37,10 @@ public class ExchangeTests
     public void FriendsCanBeAskedOrGivenCoinsButNotAnEmptyAmount()
     {
         Open();
-        Play.Run("click lantetor eltboard", "wait 0.1");
+        string shown = Play.Run("click lantetor eltboard", "wait 0.1", "show");
         Assert.Equal(1, Play.Rows("content"));
+        Assert.Contains("Paul Mbarga", shown);
+        Assert.DoesNotContain("Rose Ngo", shown);
         eltcoins row = Play.Find("content").transform.GetChild(0).GetComponent<eltcoins>();
         Assert.Equal("tfb-paul", row.id.text);
         Play.Run("press content/0/ask");
@@ -120,7 +122,7 @@ public class ExchangeTests
             Assert.False(panel.activeSelf);
             Assert.Equal(0, panel.transform.GetChild(0).childCount);
         }
-        Play.Run("click lantetor backmenu");
+        Play.Run("click lantetor backmenu", "wait 0.1");
         Assert.Equal("scene0", Engine.Scene);
     }
 }

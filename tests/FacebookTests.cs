@@ -29,6 +29,7 @@ public class FacebookTests
         Play.Fresh();
         Play.Online();
         Login();
+        Play.Launch();
         FB.Account = System.Text.Json.Nodes.JsonNode.Parse(System.IO.File.ReadAllText("Facebook/account.json").Replace("Amina", "Aminata")).AsObject();
         Login();
         Assert.Equal("Aminata", PlayerPrefs.GetString("first_name"));
@@ -78,7 +79,10 @@ public class FacebookTests
     {
         Play.Fresh();
         PlayerPrefs.SetFloat("HighScore", 90);
-        string output = Play.Run("load scene0", "click FBholder ShareWithfriends");
+        Play.Run("load scene0");
+        Time.timeScale = 0;
+        string output = Play.Run("click FBholder ShareWithfriends");
+        Assert.Equal(1, Time.timeScale);
         Assert.Contains("Feed: My High Score is 90 essayez de battre mon score sur coller la petite! https://apps.facebook.com/moocollerlapetite", output);
     }
 
@@ -89,7 +93,10 @@ public class FacebookTests
         Play.Online();
         Login();
         Play.Run("click FBholder Invitefriends", "wait 0.2");
+        Play.Launch();
         PlayerPrefs.DeleteAll();
+        Play.Run("load scene0", "wait 0.2");
+        Assert.Equal(0, PlayerPrefs.GetInt("getiswasInvited"));
         PlayerPrefs.SetString("idusers", "100002");
         Play.Run("load scene0", "wait 0.2");
         Assert.Equal(1, PlayerPrefs.GetInt("getiswasInvited"));

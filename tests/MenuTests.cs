@@ -7,7 +7,7 @@ public class MenuTests
     public void SplashLoadsTheMenu()
     {
         Play.Fresh();
-        Play.Run("load splash");
+        Play.Run("load splash", "wait 0.1");
         Assert.Equal("scene0", Engine.Scene);
     }
 
@@ -56,12 +56,13 @@ public class MenuTests
     {
         Play.Fresh();
         Play.Run("load scene0");
-        Play.Get<LoadLevel>("LoadLevel").Loadscenejeuxwithslashscreen();
-        Assert.Equal("COLLER LA PETITE loading......", Play.Text("loadinglevelText"));
-        Assert.Equal("Loading Progress 0 %", Play.Text("progressText"));
+        string shown = Play.Run("click LoadLevel Loadscenejeuxwithslashscreen", "show");
+        Assert.Contains("scene scene0\n", shown);
+        Assert.Contains("loadinglevelText: COLLER LA PETITE loading......\nprogressText: Loading Progress 0 %", shown);
+        Assert.Contains("progressText: Loading Progress 50 %", Play.Run("wait 0.04", "show"));
         Play.Run("wait 0.02");
         Assert.Equal("stage01", Engine.Scene);
-        Play.Run("wait 0.1", "click GameManager1 Loadscenedepartwithslashscreen");
+        Play.Run("wait 0.1", "click GameManager1 Loadscenedepartwithslashscreen", "wait 0.1");
         Assert.Equal("scene0", Engine.Scene);
     }
 

@@ -19,14 +19,20 @@ public static class Play
     static readonly Proxy proxy = new Proxy();
     static WebApplication server;
 
-    // A new run: nothing kept from the last test; offline until Online().
+    // A new install: nothing kept from the last test; offline until Online().
     public static void Fresh()
+    {
+        Offline();
+        Launch();
+        PlayerPrefs.DeleteAll();
+    }
+
+    // A new launch of the program: only PlayerPrefs (in their file) and the server are kept.
+    public static void Launch()
     {
         HttpClient.DefaultProxy = proxy;
         WebRequest.DefaultWebProxy = proxy;
-        Offline();
         Engine.Reset();
-        PlayerPrefs.DeleteAll();
         FB.Account = null;
         FBholder.IDuser = FBholder.idusers = FBholder.token = "";
         FBholder.highscore = FBholder.total_lantetor = FBholder.actualscore = FBholder.Player_mark = 0;

@@ -38,6 +38,8 @@ namespace Backend
                 {
                     if (route == "signIn") return Results.Json(new { token = server.SignIn() });
                     if (token == null || !server.tokens.Contains(token)) return Results.StatusCode(401);
+                    // An invitation can't be looked up without the invited player's id.
+                    if (route == "Invited/getPlayer" && Text(body["player"], "id_player_invited") == "") return Results.BadRequest();
                     JsonNode answer = server.Answer(route, body);
                     return answer == null ? Results.NotFound() : Results.Content(answer.ToJsonString(), "application/json");
                 }

@@ -30,6 +30,7 @@ public static class FB
     static JsonObject account;
     static readonly Dictionary<string, string> scores = new Dictionary<string, string>();
     static int requests;
+    static HideUnityDelegate hide;
     public static readonly List<string> Feeds = new List<string>();
 
     // A test may set another account; that also logs out and forgets the posted scores.
@@ -43,10 +44,14 @@ public static class FB
 
     static string Id { get { return (string)Account["id"]; } }
 
-    public static void Init(InitDelegate onInitComplete, HideUnityDelegate onHideUnity) { onInitComplete(); }
+    public static void Init(InitDelegate onInitComplete, HideUnityDelegate onHideUnity) { hide = onHideUnity; onInitComplete(); }
+
+    // A dialog covers the game while it is open: the hide delegate hears false, then true.
+    static void Dialog() { hide?.Invoke(false); hide?.Invoke(true); }
 
     public static void Login(string scope, FacebookDelegate callback)
     {
+        Dialog();
         IsLoggedIn = true;
         callback(new FBResult("{\"user_id\":\"" + Id + "\"}"));
     }
@@ -120,6 +125,7 @@ public static class FB
 
     public static void Feed(string toId = "", string link = "", string linkName = "", string linkCaption = "", string linkDescription = "", string picture = "", FacebookDelegate callback = null)
     {
+        Dialog();
         string post = linkName + " " + link;
         Feeds.Add(post);
         Console.WriteLine("Feed: " + post);
@@ -128,6 +134,7 @@ public static class FB
 
     public static void AppRequest(string message, object actionType, string objectID, string[] to, string data, string title, FacebookDelegate callback)
     {
+        Dialog();
         JsonArray ids = new JsonArray();
         foreach (string id in to ?? ((JsonArray)Account["friends"]).Select(f => (string)f["id"]).ToArray()) ids.Add(id);
         Console.WriteLine("AppRequest \"" + message + "\" to " + ids.ToJsonString());

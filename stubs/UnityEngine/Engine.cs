@@ -74,6 +74,7 @@ namespace UnityEngine
         {
             Unload();
             pressed = null;
+            PlayerPrefs.Forget();
             QuitRequested = false;
             Scene = null;
             Time.time = 0;
@@ -229,12 +230,12 @@ namespace UnityEngine
             pressed = null;
             foreach (Object o in doomed.ToArray()) Destroy(o, true);
             doomed.Clear();
-            if (pendingLoad != null)
+            // A load takes four frames, its progress rising by a quarter at the end of each, then the scene switches.
+            if (pendingLoad != null && (pendingLoad.progress += 0.25f) >= 1)
             {
                 AsyncOperation op = pendingLoad;
                 Load(op.scene);
                 op.isDone = true;
-                op.progress = 1;
             }
         }
 

@@ -1,6 +1,7 @@
 // Stand-in for the game engine's services (UnityEngine): time, input, application, storage, web, physics, audio, animation.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net.Http;
 
@@ -44,19 +45,55 @@ namespace UnityEngine
         public static void OpenURL(string url) { Console.WriteLine("OpenURL " + url); }
     }
 
-    // Kept in memory for the process.
+    // Kept in a plain file beside the program, one "type<TAB>key<TAB>value" a line: read at the first use, written on each set.
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        static readonly string file = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
+        static Dictionary<string, object> values;
 
-        static T Get<T>(string key, T fallback) { object v; return values.TryGetValue(key, out v) && v is T t ? t : fallback; }
+        static Dictionary<string, object> Values
+        {
+            get
+            {
+                if (values != null) return values;
+                values = new Dictionary<string, object>();
+                if (File.Exists(file))
+                    foreach (string line in File.ReadAllLines(file))
+                    {
+                        string[] part = line.Split('\t', 3);
+                        if (part.Length < 3) continue;
+                        values[part[1]] = part[0] == "int" ? int.Parse(part[2], CultureInfo.InvariantCulture)
+                            : part[0] == "float" ? float.Parse(part[2], CultureInfo.InvariantCulture) : (object)part[2];
+                    }
+                return values;
+            }
+        }
+
+        // The next use reads the file again, as a new launch does.
+        internal static void Forget() { values = null; }
+
+        static void Set(string key, object value)
+        {
+            Values[key] = value;
+            Save();
+        }
+
+        static void Save()
+        {
+            List<string> lines = new List<string>();
+            foreach (KeyValuePair<string, object> p in values)
+                lines.Add((p.Value is int ? "int" : p.Value is float ? "float" : "string") + "\t" + p.Key + "\t" + Convert.ToString(p.Value, CultureInfo.InvariantCulture));
+            File.WriteAllLines(file, lines);
+        }
+
+        static T Get<T>(string key, T fallback) { object v; return Values.TryGetValue(key, out v) && v is T t ? t : fallback; }
         public static float GetFloat(string key) { return Get(key, 0f); }
         public static int GetInt(string key) { return Get(key, 0); }
         public static string GetString(string key) { return Get(key, ""); }
-        public static void SetFloat(string key, float value) { values[key] = value; }
-        public static void SetInt(string key, int value) { values[key] = value; }
-        public static void SetString(string key, string value) { values[key] = value; }
-        public static void DeleteAll() { values.Clear(); }
+        public static void SetFloat(string key, float value) { Set(key, value); }
+        public static void SetInt(string key, int value) { Set(key, value); }
+        public static void SetString(string key, string value) { Set(key, value); }
+        public static void DeleteAll() { Values.Clear(); Save(); }
     }
 
     public class TextAsset : Object
