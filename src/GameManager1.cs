@@ -51,6 +51,7 @@ public class GameManager1 : MonoBehaviour {
         pause = false;
         pausejeux = false;
         animationEnCours = false;
+        ActiveText = false;
         NotificationCenter.DefaultCenter.AddObserver(this, "GetBottle");
         NotificationCenter.DefaultCenter.AddObserver(this, "exitgamecall");
         NotificationCenter.DefaultCenter.AddObserver(this, "ActiveTextPourColler");
@@ -133,6 +134,8 @@ public class GameManager1 : MonoBehaviour {
 
         WWW www = new WWW(url, pData, postHeader);
         yield return www;
+        // This run's points are now saved or kept in PlayerPrefs "lantetor": the menu's exit must not add them again.
+        FBholder.Player_mark = 0;
             
             
         if (www.error==null)

@@ -14,7 +14,7 @@ using System.Collections.Generic;
 public class PlayerControl : MonoBehaviour
 {
     /// <summary>
-    /// Start time of the wait that ends in GameManager1.Instance.RestartGame2. It is set together
+    /// Start time of the wait that ends in GameManager1.Instance.RestartGame2 (RestartGame after a collect). It is set together
     /// with tempcollelapetite on each "petite1" contact.
     /// </summary>
     public static float tempsdentreecollage; //temps d'attente
@@ -172,6 +172,20 @@ public class PlayerControl : MonoBehaviour
         nonfin = false;
         NotificationCenter.DefaultCenter.AddObserver(this, "mission1");
         NotificationCenter.DefaultCenter.AddObserver(this, "mission2");
+        NotificationCenter.DefaultCenter.AddObserver(this, "Score");
+        NotificationCenter.DefaultCenter.AddObserver(this, "Coins");
+    }
+
+    // "Score" and "Coins" write the current score and points: a collected petite changes both but posts only "Coins".
+    void Score()
+    {
+        textscore.text = GameManager1.score.ToString();
+        textcoins.text = GameManager1.point.ToString();
+    }
+
+    void Coins()
+    {
+        Score();
     }
 
     /// <summary>
@@ -225,7 +239,7 @@ public class PlayerControl : MonoBehaviour
             zoneverte = false;
         }
 
-        // While paused, only the coins panel is handled: it is hidden 2 seconds after tempscoins.
+        // While paused, only the coins panel and the collect wait are handled: the panel is hidden 2 seconds after tempscoins.
         // If the pause ends before then, the branch below clears finajout without posting
         // anything. The panel is therefore hidden from here only if the pause still holds at the
         // 2-second mark.
@@ -235,6 +249,12 @@ public class PlayerControl : MonoBehaviour
             {
                 NotificationCenter.DefaultCenter.PostNotification(this, "DesActivePanelCoinsColler");
                 finajout = false;
+            }
+            // After a collected petite, the game restarts through RestartGame once its clip has played.
+            if (collerlapetite == true && Time.time - tempsdentreecollage > tempcollelapetite)
+            {
+                GameManager1.Instance.RestartGame();
+                collerlapetite = false;
             }
 
         }
@@ -637,8 +657,8 @@ public class PlayerControl : MonoBehaviour
                         Debug.Log("colle la petite :" + tempcollelapetite);
                         NotificationCenter.DefaultCenter.PostNotification(this, "Coins");
                         NotificationCenter.DefaultCenter.PostNotification(this, "DesActiveTextPourColler");
-                        // attend is not set on this path, so Update does not call RestartGame2
-                        // from here. The start time is only recorded.
+                        // attend is not set on this path: Update calls RestartGame once the clip
+                        // length has passed since this start time.
                         tempsdentreecollage = Time.time;
                         // Because the animation ends here, a second "petite1" contact goes to the
                         // else branch below.

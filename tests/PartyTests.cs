@@ -49,7 +49,7 @@ public class PartyTests
     {
         Play.Fresh();
         Scored(0, 0);
-        Play.Run("click GameManager1 Back");
+        Play.Run("click GameManager1 Back", "wait 0.1");
         Assert.Equal("scene0", Engine.Scene);
     }
 
@@ -64,6 +64,9 @@ public class PartyTests
         Assert.Equal(0, PlayerPrefs.GetInt("lastpartysave"));
         Assert.Equal(45, PlayerPrefs.GetFloat("score"));
         Assert.Equal(30, PlayerPrefs.GetFloat("lantetor"));
+        Play.Online();
+        Play.Run("click FBholder exitgame");
+        Assert.Contains("\"lantetor\":\"30\"", Parties());
     }
 
     [Fact]

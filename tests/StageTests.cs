@@ -45,6 +45,7 @@ public class StageTests
         Assert.Null(Play.Find("coins(Clone)"));
         Play.Run("touch Bouteille");
         Assert.Equal(15, GameManager1.score);
+        Assert.Contains("textcoins: 10\ntextscore: 15", Play.Run("show"));
         Assert.NotEqual("waiter", Effect.clip.name);
         Play.Run("bump Bouteille");
         Assert.Equal(30, GameManager1.score);
@@ -135,6 +136,9 @@ public class StageTests
     {
         Stage();
         Signal();
+        // A run left during the countdown doesn't keep the next run's text hidden.
+        Play.Run("load stage01");
+        Signal();
         Play.Run("wait 0.02");
         Assert.Equal("recupere", Effect.clip.name);
         Assert.Contains("textepourRecupererLapetite: RECUPERE LA PETITE : 6", Play.Run("show"));
@@ -152,7 +156,13 @@ public class StageTests
         Assert.True(GameManager1.pause);
         Assert.Equal(50, GameManager1.score);
         Assert.Equal(100, GameManager1.point);
+        Assert.Contains("textcoins: 100\ntextscore: 50", Play.Run("show"));
         Assert.Contains("collement", Play.Find("petite1(Clone)").GetComponent<Animator>().triggers);
+        Play.Run("wait 2.9");
+        Assert.True(GameManager1.pause);
+        Play.Run("wait 0.2", "touch petite1", "key LeftArrow");
+        Assert.False(GameManager1.pause);
+        Assert.False(PlayerControl.freeze);
     }
 
     [Fact]
@@ -264,6 +274,8 @@ public class StageTests
         Assert.Equal(0.85f, fill.fillAmount, 3);
         NotificationCenter.DefaultCenter.PostNotification(null, "IncreasePlayerBlood");
         Assert.Equal(0.95f, fill.fillAmount, 3);
+        NotificationCenter.DefaultCenter.PostNotification(null, "IncreasePlayerBlood");
+        Assert.Equal(1f, fill.fillAmount, 3);
     }
 
     [Fact]
