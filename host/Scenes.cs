@@ -169,7 +169,9 @@ public static class Scenes
         GameObject decor = Obj("decor");
         decor.AddComponent<MeshCollider>().bounds.size = new Vector3(4, 3, 20);
         decor.AddComponent<Getbounds>();
-        Obj("destroyy").AddComponent<destroyy>();
+        GameObject shown = Obj("destroyy");
+        Obj("zone", shown.transform);
+        shown.AddComponent<destroyy>();
 
         // Touchable prefabs, named after their tag.
         Prefab("coins");

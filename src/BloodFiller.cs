@@ -41,6 +41,10 @@ public class BloodFiller : MonoBehaviour {
         {
 
             currentBloodAmount += 1;
+            if (currentBloodAmount > startBloodAmount)
+            {
+                currentBloodAmount = startBloodAmount;
+            }
             bloodPercent = currentBloodAmount / startBloodAmount;
             bloodFiller.fillAmount = bloodPercent;
 

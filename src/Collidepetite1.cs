@@ -34,7 +34,7 @@ public class Collidepetite1 : MonoBehaviour
         {
             if (attend)
             {
-                if (Time.time - tempsdentreecollage > tempcollelapetite && !gameover)
+                if (Time.time - PlayerControl.tempsdentreecollage > PlayerControl.tempcollelapetite && !gameover)
                 {
                     GameManager1.Instance.RestartGame2();
 

@@ -43,7 +43,7 @@ public class Instantiateprefet : MonoBehaviour {
             Vector3 positioninst = new Vector3(posix, camerascene.transform.position.y, 10);
 
             instantiate = Instantiate(prefabinst[i], positioninst, Quaternion.identity) as GameObject;
-            instantiate.transform.rotation = new Quaternion(0f, 270f, 0f, 0f);
+            instantiate.transform.rotation = Quaternion.Euler(0f, 270f, 0f);
         }
 
         StartCoroutine(ClonePrefet());

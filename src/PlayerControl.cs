@@ -481,6 +481,10 @@ public class PlayerControl : MonoBehaviour
                     NotificationCenter.DefaultCenter.PostNotification(this, "ActiveZoneMifi");
                     //everything for the lowering of the points
                     GameManager1.score -= (scorejeux - 1) * pointreductionprefet;
+                    if (GameManager1.score <= 0)
+                    {
+                        GameManager1.score = 0;
+                    }
                     NotificationCenter.DefaultCenter.PostNotification(this, "Score");
                 }
                 break;
@@ -817,6 +821,7 @@ public class PlayerControl : MonoBehaviour
                              tempsonwaiter = GameObject.FindGameObjectWithTag("MusicPlayer").GetComponent<MusicManager>().PlaySound("casier");
 
                              i = 1;
+                             collidea = other.gameObject;
                             }
                             else if (collidea != Casier.currentobject)
                             {

@@ -1,6 +1,7 @@
 using UnityEngine;
 
 //Cette classe fourni le mouvement fluide de la caméra.
+[AddComponentMenu("Camera-Control/Smooth Follow")]
 public class SmoothFollow : MonoBehaviour {
 	public Transform target;
 	public float distance = 10.0f;
@@ -8,7 +9,6 @@ public class SmoothFollow : MonoBehaviour {
 	public float heightDamping = 2.0f;
 	public float rotationDamping = 3.0f;
 
-		[AddComponentMenu("Camera-Control/Smooth Follow")]
 	
 
 	void LateUpdate () {

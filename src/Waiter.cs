@@ -41,7 +41,7 @@ public class Waiter : MonoBehaviour {
 						transform.position = col.gameObject.transform.position + new Vector3(-0.3f,0f,1.5f);
 						Debug.Log("hum");
 					}
-					else if (player.transform.rotation.y > -0.72f && player.transform.rotation.y < -0.7f || player.transform.rotation.y > 0.98 && player.transform.rotation.y <1)
+					else if (player.transform.rotation.y > -0.72f && player.transform.rotation.y < -0.7f || player.transform.rotation.y > 0.98 && player.transform.rotation.y <=1)
 					{
 						Debug.Log("enfin");
 						transform.position = col.gameObject.transform.position + new Vector3(-1.5f,0f,-0.3f);

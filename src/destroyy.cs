@@ -16,17 +16,17 @@ public class destroyy : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Active only once the score reaches nbrmin and the player is outside zonemifi, and this
-		// is re-checked every frame.
+		// What the object holds is active only once the score reaches nbrmin and the player is
+		// outside zonemifi; the object itself stays active, so this is re-checked every frame.
 		if(GameManager1.score >= GameManager1.nbrmin && PlayerControl.zonemifi == false)
 		{
 			
-			currentobject.SetActive(true);
+			foreach (Transform child in currentobject.transform) child.gameObject.SetActive(true);
 			
 		}
 		else
 		{
-			currentobject.SetActive(false);
+			foreach (Transform child in currentobject.transform) child.gameObject.SetActive(false);
 		}
 		
 	}

@@ -85,6 +85,8 @@ public class StageTests
         Assert.False(PlayerControl.freeze);
         Play.Run("touch casier");
         Assert.Equal(0, GameManager1.score);
+        Play.Run("key RightArrow", "wait 1.1", "touch casier(Clone)");
+        Assert.False(Effect.isPlaying);
         Play.Run("key RightArrow");
         GameManager1.score = 10;
         Play.Run("touch mater");
@@ -276,6 +278,8 @@ public class StageTests
         Assert.Equal(0.95f, fill.fillAmount, 3);
         NotificationCenter.DefaultCenter.PostNotification(null, "IncreasePlayerBlood");
         Assert.Equal(1f, fill.fillAmount, 3);
+        NotificationCenter.DefaultCenter.PostNotification(null, "DecreasePlayerBlood");
+        Assert.Equal(0.9f, fill.fillAmount, 3);
     }
 
     [Fact]
@@ -293,7 +297,7 @@ public class StageTests
     {
         Play.Fresh();
         Assert.Contains("decor (4.0, 3.0, 20.0)", Play.Run("load stage01"));
-        Assert.Null(Play.Find("destroyy"));
+        Assert.Null(Play.Find("zone"));
         Vector3 left = Play.Find("obstacleleft").transform.position, right = Play.Find("obstacleright").transform.position;
         Vector3 light = Play.Find("light").transform.position;
         Play.Find("Player").transform.position = new Vector3(2, 0, 0);
@@ -309,6 +313,9 @@ public class StageTests
         right = Play.Find("obstacleright").transform.position;
         Play.Run("wait 1");
         Assert.Equal(right, Play.Find("obstacleright").transform.position);
+        GameManager1.score = 20;
+        Play.Run("wait 0.02");
+        Assert.NotNull(Play.Find("zone"));
     }
 
     [Fact]
@@ -332,6 +339,6 @@ public class StageTests
         Assert.Null(Play.Find("prefet(Clone)"));
         GameManager1.score = 20;
         Play.Run("wait 5.1");
-        Assert.NotNull(Play.Find("prefet(Clone)"));
+        Assert.Equal(270, Play.Find("prefet(Clone)").transform.eulerAngles.y, 1);
     }
 }

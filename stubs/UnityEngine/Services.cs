@@ -247,6 +247,7 @@ namespace UnityEngine
         public float alpha = 1;
     }
 
+    [AttributeUsage(AttributeTargets.Class)]
     public class AddComponentMenu : Attribute
     {
         public AddComponentMenu(string menuName) { }
