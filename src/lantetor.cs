@@ -84,9 +84,9 @@ public class lantetor : MonoBehaviour {
 					askcoins(elt.id.text.ToString(),elt.coins.text.ToString());
 					elt.sendask.gameObject.SetActive(false);
 					elt.coins.gameObject.SetActive(false);
-					elt.endmessage.text="send succeffuly waiting for reponse of player...";
 					elt.coins.text= string.Empty;
 					elt.endmessage.text= string.Empty;
+					elt.endmessage.text="send succeffuly waiting for reponse of player...";
 					}else{
 						elt.endmessage.text="you need to enter coins!!!!";
 						elt.endmessage.color = Color.red ;
@@ -107,17 +107,20 @@ public class lantetor : MonoBehaviour {
 					elt.coins.gameObject.SetActive(false);
 					elt.ask.gameObject.SetActive(true);
 					elt.share.gameObject.SetActive(true) ;
-					elt.endmessage.text="send succeffuly";
 					elt.coins.text= string.Empty;
 					elt.endmessage.text= string.Empty;
+					elt.endmessage.text="send succeffuly";
 					}else{
 						elt.endmessage.text="you need to enter coins!!!!";
 						elt.endmessage.color = Color.red ;
 					}
 				});
+			}else{
+				Destroy(newelement);
 			}
 		}else{
 			Debug.Log("ERROR: "+www.error);
+			Destroy(newelement);
 		}
 
 	}
@@ -214,6 +217,8 @@ public class lantetor : MonoBehaviour {
 		{
 			JSONNode json =JSON.Parse(www.text) ;
 			
+		}else{
+			Debug.Log("ERROR: "+www.error);
 		}
 
 	}
@@ -232,6 +237,8 @@ public class lantetor : MonoBehaviour {
 		{
 			JSONNode json =JSON.Parse(www.text) ;
 			
+		}else{
+			Debug.Log("ERROR: "+www.error);
 		}
 		
 	}
@@ -347,6 +354,8 @@ public class lantetor : MonoBehaviour {
 		{
 			JSONNode json =JSON.Parse(www.text) ;
 			
+		}else{
+			Debug.Log("ERROR: "+www.error);
 		}
 		
 	}
