@@ -175,9 +175,9 @@ public  class FBholder : MonoBehaviour
 	{
 		if (result.Error != null)
 		{
-			FB.API(
+			StartCoroutine(retryapi(
 				       "/me?fields=id,first_name,last_name,email,friends.limit(100).fields(first_name,last_name,email,id)"
-				,Facebook.HttpMethod.GET, APICallback1);
+				, APICallback1));
 
 
 
@@ -321,11 +321,18 @@ public  class FBholder : MonoBehaviour
 		}
 	}
 	
+	// A failed request is asked again a second later, not at once.
+	private IEnumerator retryapi(string query, FacebookDelegate callback)
+	{
+		yield return new WaitForSeconds(1);
+		FB.API(query, Facebook.HttpMethod.GET, callback);
+	}
+	
 	void DealwithProfilePicture(FBResult result)
 	{
 		if(result.Error != null)
 		{
-			FB.API(Util.GetPictureURL("me", 128, 128, null), Facebook.HttpMethod.GET, DealwithProfilePicture);
+			StartCoroutine(retryapi(Util.GetPictureURL("me", 128, 128, null), DealwithProfilePicture));
 			return;
 		}
 		Image UserAvatar = FBUserAvatar.GetComponent<Image>();
@@ -342,7 +349,7 @@ public  class FBholder : MonoBehaviour
 		
 		if (result.Error != null)
 		{
-			FB.API("/me?fields=id,first_name", Facebook.HttpMethod.GET, DealwithUsername);
+			StartCoroutine(retryapi("/me?fields=id,first_name", DealwithUsername));
 			return;
 		}
 		profile = Util.DeserializeJSONProfile(result.Text);
@@ -525,6 +532,10 @@ public  class FBholder : MonoBehaviour
 	
 	public void ScoreCallback( FBResult  result) {
 		
+		if(result.Error != null)
+		{
+			return;
+		}
 		ScoreList = Util.DeserializeScores(result.Text);
 		
 		float actualscore=0;
@@ -711,6 +722,8 @@ public  class FBholder : MonoBehaviour
 		
 		
 			 
+		}else{
+			Destroy(newelement);
 		}
 	}
 	
@@ -746,7 +759,7 @@ public  class FBholder : MonoBehaviour
 		{
 			var json=SimpleJSON.JSON.Parse(www.text);
 			
-			highscore=(float) System.Convert.ToDecimal(json["highscore"].Value);
+			highscore=(float) System.Convert.ToDecimal(json["highscore"].Value, System.Globalization.CultureInfo.InvariantCulture);
 
 
 			if(PlayerPrefs.GetFloat("HighScore")<highscore)
@@ -796,7 +809,7 @@ public  class FBholder : MonoBehaviour
 		{
 			var json=SimpleJSON.JSON.Parse(www.text);
 			
-			total_lantetor=(float) System.Convert.ToDecimal(json["total_lantetor"].Value);
+			total_lantetor=(float) System.Convert.ToDecimal(json["total_lantetor"].Value, System.Globalization.CultureInfo.InvariantCulture);
 			
 			
 			
@@ -937,7 +950,7 @@ public  class FBholder : MonoBehaviour
 			}
 			
 			
-			if(PlayerPrefs.GetInt("getiswasInvited")==0)
+			if(PlayerPrefs.GetInt("getiswasInvited")==0&&idusers!=string.Empty)
 			{
 				StartCoroutine(getiswasInvited(idusers));
 
@@ -1135,6 +1148,12 @@ public  class FBholder : MonoBehaviour
 	}
 
 
+	private IEnumerator quitaftersave(float lantetor,float score,string thetoken)
+	{
+		yield return StartCoroutine(saveparty(lantetor,score,thetoken));
+		Application.Quit();
+	}
+
 	public void exitgame()
 	{
 
@@ -1143,7 +1162,9 @@ public  class FBholder : MonoBehaviour
 		{
 			
 			
-			StartCoroutine(saveparty(Player_mark+PlayerPrefs.GetFloat("lantetor"),actualscore,token));
+			// The game quits once the party is saved, or kept in PlayerPrefs for the next start.
+			StartCoroutine(quitaftersave(Player_mark+PlayerPrefs.GetFloat("lantetor"),actualscore,token));
+			return;
 		}
 		
 		

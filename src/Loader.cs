@@ -42,7 +42,7 @@ public class Loader : MonoBehaviour
 		GameObject text = GameObject.FindGameObjectWithTag("text");
 
 		//scale then call load scene
-		pb.transform.localScale = new Vector3(loadProgress, pb.transform.localScale.y, pb.transform.localScale.z);
+		pb.transform.localScale = new Vector3(loadProgress / 100f, pb.transform.localScale.y, pb.transform.localScale.z);
 		loadinglevelText.GetComponent<Text> ().text = sln;
 		text.GetComponent<Text> ().text="Loading Progress "+loadProgress+" %";
 

@@ -96,18 +96,21 @@ public class MenuTests
     }
 
     [Fact]
-    public void ExitGameSavesThePartyAndQuitKeepsTheHigherHighScore()
+    public void ExitGameKeepsThePartyUntilSavedAndQuitKeepsTheHigherHighScore()
     {
         Play.Fresh();
-        Play.Online();
-        FBholder.IDuser = "tfb-jo";
+        PlayerPrefs.SetString("iduser", "tfb-jo");
         Play.Run("load scene0", "wait 0.2");
         FBholder.Player_mark = 20;
         FBholder.actualscore = 70;
         PlayerPrefs.SetFloat("HighScore", 50);
-        Play.Run("click FBholder exitgame");
+        Play.Run("click FBholder exitgame", "wait 0.1");
         Assert.True(Engine.QuitRequested);
         Assert.Equal(70, PlayerPrefs.GetFloat("HighScore"));
+        Assert.Equal(20, PlayerPrefs.GetFloat("lantetor"));
+        Play.Launch();
+        Play.Online();
+        Play.Run("load scene0", "wait 0.2");
         Assert.Contains("\"lantetor\":\"20\"", Play.Post("party/getparty", "{\"player\":{\"idplayer\":\"tfb-jo\",\"projet\":\"MOOCOLLERLAPETITE\"}}"));
     }
 

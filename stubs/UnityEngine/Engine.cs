@@ -204,9 +204,10 @@ namespace UnityEngine
 
         public static void Press(KeyCode key) { pressed = key; }
 
-        // Runs one frame of the player loop.
+        // Runs one frame of the player loop; none runs once the game has quit.
         public static void Frame()
         {
+            if (QuitRequested) return;
             frame++;
             Time.deltaTime = FrameStep * Time.timeScale;
             Time.time += Time.deltaTime;
