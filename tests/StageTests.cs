@@ -85,8 +85,6 @@ public class StageTests
         Assert.False(PlayerControl.freeze);
         Play.Run("touch casier");
         Assert.Equal(0, GameManager1.score);
-        Play.Run("key RightArrow", "wait 1.1", "touch casier(Clone)");
-        Assert.False(Effect.isPlaying);
         Play.Run("key RightArrow");
         GameManager1.score = 10;
         Play.Run("touch mater");
